@@ -17,7 +17,7 @@ public class MenuTests {
 		return screen;
 	}
 
-	internal static Car Car { get { return GameObject.scene.Select(g => g.GetComponent<Car>()).First(c => c); } }
+	internal static Car CurrentCar { get { return GameObject.scene.Select(g => g.GetComponent<Car>()).First(c => c); } }
 
 	[Fact]
 	public void MainMenuLoadsPlayAndCredits() {
@@ -43,10 +43,10 @@ public class MenuTests {
 		Assert.DoesNotContain("\"Level 3\"", screen);
 		Assert.Contains("Label \"Level: 1\"", screen);
 		Assert.DoesNotContain("\"Level 2\"", Run("click Select Level", "run 1"));
-		var car = Car;
+		var car = CurrentCar;
 		Run("touch 740 40", "run 10", "release", "click Restart Level", "run 1");
-		Assert.NotSame(car, Car);
-		Assert.Equal(0, Car.transform.position.x);
+		Assert.NotSame(car, CurrentCar);
+		Assert.Equal(0, CurrentCar.transform.position.x);
 		Assert.Equal(1, Application.loadedLevel);
 		Run("run 1", "click Select Level", "run 1", "click Level 2", "run 1");
 		Assert.Equal(2, Application.loadedLevel);
