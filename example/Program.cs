@@ -42,7 +42,7 @@ public static class Program {
 				default:
 					throw new FormatException();
 			}
-		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+		} catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException) {
 			return "unknown command: " + line + "\n" + Print();
 		}
 		return Print();

@@ -59,5 +59,6 @@ public class MenuTests {
 		Assert.DoesNotContain("Level 2", Play("click Play", "run 2", "click Level 2", "run 1"));
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.StartsWith("unknown command: fly 3\n== scene 1", Run("fly 3"));
+		Assert.StartsWith("unknown command: run 99999999999\n", Run("run 99999999999"));
 	}
 }
