@@ -51,13 +51,13 @@ public class Car : MonoBehaviour {
             return;
         }
         
-        var followSpriper = mainCamera.GetComponent<CameraFollow>();
-        if(!followSpriper) {
+        var cameraFollow = mainCamera.GetComponent<CameraFollow>();
+        if(!cameraFollow) {
             Debug.LogException(new System.Exception("No component 'CameraFollow' found inside MainCamera"));
             return;
         }
         
-        followSpriper.Initialize(transform);
+        cameraFollow.Initialize(transform);
     }
 
     void OnTriggerEnter2D(Collider2D other) {
