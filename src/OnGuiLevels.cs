@@ -21,7 +21,7 @@ public class OnGuiLevels : MonoBehaviour {
 		if(showLevels) {
 			// Lists scene indices from 1 to levelCount - 3, leaving the last two scenes and scene
 			// 0 out of the list.
-			for(var i = 1;i < Application.levelCount-2;i++) {
+			for(var i = FIRST_LEVEL;i < Application.levelCount-2;i++) {
 				if(GUILayout.Button("Level " + i, GUILayout.Height( Screen.height/12))) {
 					Application.LoadLevel(i);
 				}
