@@ -15,8 +15,7 @@ public class LevelTextMaker {
         LevelText levelText = UnityEngine.Object.Instantiate(LevelTextPrefab, new Vector2(position.x, position.y + 3), Quaternion.identity) as LevelText;
         TextMesh textMesh = levelText.GetComponent<TextMesh>();
         // This is the current scene's build index, so scene 2 reads "Level 2".
-        int level = Application.loadedLevel;
-        textMesh.text = "You have finished Level " + level;
+        textMesh.text = "You have finished Level " + Application.loadedLevel;
         return levelText;
     }
 

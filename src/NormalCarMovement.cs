@@ -33,9 +33,7 @@ public class NormalCarMovement : CarMovment {
 	protected override bool Move (){			
 		#region Mobile ways to controle
 		float axis = androidControl.Horizontal;
-		var direction = new Vector2(axis, 0);
-		
-		Rigidbody.AddForce(new Vector2(direction.x * Speed, 0));
+		Rigidbody.AddForce(new Vector2(axis * Speed, 0));
 		
 		if(androidControl.IsPressingUp && IsGrounded()) {
 			Jump();
