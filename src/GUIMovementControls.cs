@@ -58,7 +58,7 @@ public class GUIMovementControls {
 	
 	private void GUI_RightArrow() {
 		GUI.skin = myskin;
-		Rect rectReal = new Rect(108/100f,110/100f,820/100f,624/100f).TranslateCenterRes();
+		Rect rectReal = new Rect(1.08f,1.1f,8.2f,6.24f).TranslateCenterRes();
 		
 		Rect rect = rectReal;
 		// The touch zone runs the full screen height down from the button top, so touches below it
@@ -76,7 +76,7 @@ public class GUIMovementControls {
 	}
 	private void GUI_LeftArrow() {
 		GUI.skin = myskin;
-		Rect rectReal = new Rect(130/100f,110/100f,820/100f,624/100f).TranslateCenterRes();
+		Rect rectReal = new Rect(1.3f,1.1f,8.2f,6.24f).TranslateCenterRes();
 
 		Rect rect = rectReal;
 		rect.height = Screen.height;
@@ -93,8 +93,8 @@ public class GUIMovementControls {
 	
 	private void GUI_DownArrow() {
 		GUI.skin = myskin;
-		// Divides by 10, not 100, putting this button near the left of the screen.
-		Rect rectReal = new Rect(137/10f,110/100f,820/100f,624/100f).TranslateCenterRes();
+		// Like the up button, this one sits near the left of the screen.
+		Rect rectReal = new Rect(13.7f,1.1f,8.2f,6.24f).TranslateCenterRes();
 		Rect rect = rectReal;
 		rect.height = Screen.height;
 		
@@ -108,7 +108,7 @@ public class GUIMovementControls {
 	}
 	private void GUI_UpArrow() {
 		GUI.skin = myskin;
-		Rect rectReal = new Rect(45/10f,110/100f,820/100f,624/100f).TranslateCenterRes();
+		Rect rectReal = new Rect(4.5f,1.1f,8.2f,6.24f).TranslateCenterRes();
 
 		Rect rect = rectReal;
 		rect.height = Screen.height;

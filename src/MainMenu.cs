@@ -11,10 +11,10 @@ public class MainMenu : MonoBehaviour {
 	{
 		// Button centres sit at half the width and at 1/2.2 and 1/1.4 of the height, each a fifth
 		// of the screen.
-		if(GUI.Button(new Rect(2/1f,22/10f,5/1f,5/1f).TranslateCenterRes(),"Play")) {
+		if(GUI.Button(new Rect(2,2.2f,5,5).TranslateCenterRes(),"Play")) {
 			Application.LoadLevel(1);
 		}
-		if(GUI.Button(new Rect(2/1f,14/10f,5/1f,5/1f).TranslateCenterRes(),"Credits")) {
+		if(GUI.Button(new Rect(2,1.4f,5,5).TranslateCenterRes(),"Credits")) {
 			Application.LoadLevel("Credits");
 		}
 	}
